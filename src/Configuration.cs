@@ -250,6 +250,11 @@ namespace MilkLivePDAClient
             bw.RunWorkerAsync();
         }
 
+        internal static string confPath()
+        {
+            return System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.Replace(".exe", ".conf").Replace(".EXE", ".conf").Replace("file:///", "").Replace("/", "\\");
+        }
+
         public void saveConf()
         {
             try
@@ -257,7 +262,7 @@ namespace MilkLivePDAClient
                 // The .conf file is placed beside the executable, with its name taken from the
                 // assembly CodeBase: the extension is swapped and the file URI is turned into a
                 // backslash path.
-                string path = System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.Replace(".exe", ".conf").Replace(".EXE", ".conf").Replace("file:///", "").Replace("/", "\\");
+                string path = confPath();
                 // XmlSerializer writes only public fields, so internal state such as ratio,
                 // battery or lbList is never stored.
                 XmlSerializer mySerializer = new XmlSerializer(typeof(Configuration));

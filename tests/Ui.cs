@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MilkLivePDAClient.Tests
+{
+    /// <summary>
+    /// Drives the forms as a user would: through their own handlers, answering the modal dialogs
+    /// that those open.
+    /// </summary>
+    static class Ui
+    {
+        const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        public static T Get<T>(object o, string field)
+        {
+            return (T)o.GetType().GetField(field, All).GetValue(o);
+        }
+
+        public static void Click(object o, string handler)
+        {
+            o.GetType().GetMethod(handler, All).Invoke(o, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Puts text in a box; with enter, presses Enter in it.
+        /// </summary>
+        public static void Type(Form f, string box, string text, bool enter = true)
+        {
+            TextBox tb = Get<TextBox>(f, box);
+            tb.Text = text;
+            if (enter) f.GetType().GetMethod(box + "_KeyPress", All).Invoke(f, new object[] { tb, new KeyPressEventArgs('\r') });
+        }
+
+        public static void Press(Form f, string button)
+        {
+            Get<Button>(f, button).PerformClick();
+        }
+
+        /// <summary>
+        /// Runs body; each modal form that opens meanwhile gets the next answer, from its own
+        /// message loop.
+        /// </summary>
+        public static void Modal(Action body, params Action<Form>[] answers)
+        {
+            Queue<Action<Form>> queue = new Queue<Action<Form>>(answers);
+            HashSet<Form> seen = new HashSet<Form>();
+            Exception error = null;
+            Timer timer = new Timer();
+            timer.Interval = 30;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    if (f.Modal && f.Visible && seen.Add(f))
+                        f.BeginInvoke((MethodInvoker)(() =>
+                        {
+                            try
+                            {
+                                if (queue.Count == 0) throw new Exception("unexpected dialog " + f.GetType().Name);
+                                queue.Dequeue()(f);
+                            }
+                            catch (Exception ex)
+                            {
+                                error = error ?? ex;
+                                f.DialogResult = DialogResult.Cancel;
+                            }
+                        }));
+            };
+            timer.Start();
+            try { body(); }
+            finally { timer.Dispose(); }
+            if (error != null) throw new Exception("in a dialog", error);
+            Assert.Empty(queue);
+        }
+    }
+
+    /// <summary>
+    /// A folder of its own, the stand-in server on a free port with the sample data whose settings
+    /// point into that folder, and a client configuration that talks to it.
+    /// </summary>
+    class Env
+    {
+        public string Dir = Path.Combine(Path.GetTempPath(), "milk" + Guid.NewGuid().ToString("N"));
+        public Configuration Conf = new Configuration();
+        public phCommSync Pc;
+        public XmlDocument Data = new XmlDocument();
+
+        public Env(bool download = true)
+        {
+            // Configuration.saveConf's path is relative to "/".
+            Directory.SetCurrentDirectory("/");
+            Directory.CreateDirectory(Dir);
+            Data.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.xml"));
+            XmlElement s = (XmlElement)Data.SelectSingleNode("//SETTING");
+            s.SetAttribute("staticFile", Dir + "/static.sdf");
+            s.SetAttribute("dokladyFile", Dir + "/doklady.sdf");
+            s.SetAttribute("dataPath", Dir + "/data/");
+            Data.Save(Dir + "/data.xml");
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            Conf.pdaServerPort = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            SyncServer.Server.Start(Conf.pdaServerPort, Dir + "/data.xml", Dir + "/uploads");
+            Conf.pdaServerIP = "127.0.0.1";
+            Pc = new phCommSync(Conf);
+            if (download) Sync("btnCommUpdateAll_Click");
+        }
+
+        /// <summary>
+        /// Presses a button of the synchronisation screen, and gives the screen.
+        /// </summary>
+        public FrmOffline Sync(string handler, params Action<Form>[] answers)
+        {
+            FrmOffline frm = new FrmOffline(Conf, Pc, false);
+            Ui.Modal(() => Ui.Click(frm, handler), answers);
+            return frm;
+        }
+
+        public string[,] Doklady(string sql)
+        {
+            return Pc.oiDoklady.execSQL(sql);
+        }
+    }
+}
