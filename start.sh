@@ -10,7 +10,7 @@ srv=$top/stubs/server/bin/Debug/net48
 mono "$srv/SyncServer.exe" 3300 "$srv/sample.xml" "$top/stubs/server/uploads" &
 trap 'kill $!' EXIT
 cd /
-export LANG=cs_CZ.UTF-8 MONO_IOMAP=all
+export LANG=cs_CZ.UTF-8 MONO_IOMAP=all ALSA_CONFIG_PATH=$top/stubs/asound.conf
 if [ -n "$DISPLAY" ]; then
   mono "$bin/MilkLivePDAClient.exe"
 else

@@ -26,9 +26,9 @@ namespace MilkLivePDAClient.Tests
             return (T)o.GetType().GetField(field, All).GetValue(o);
         }
 
-        public static void Click(object o, string handler)
+        public static void Click(object o, string handler, object sender = null)
         {
-            o.GetType().GetMethod(handler, All).Invoke(o, new object[] { null, EventArgs.Empty });
+            o.GetType().GetMethod(handler, All).Invoke(o, new object[] { sender, EventArgs.Empty });
         }
 
         /// <summary>
@@ -105,14 +105,62 @@ namespace MilkLivePDAClient.Tests
             s.SetAttribute("dokladyFile", Dir + "/doklady.sdf");
             s.SetAttribute("dataPath", Dir + "/data/");
             Data.Save(Dir + "/data.xml");
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            Conf.pdaServerPort = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
+            Conf.pdaServerPort = FreePort();
             SyncServer.Server.Start(Conf.pdaServerPort, Dir + "/data.xml", Dir + "/uploads");
             Conf.pdaServerIP = "127.0.0.1";
             Pc = new phCommSync(Conf);
             if (download) Sync("btnCommUpdateAll_Click");
+        }
+
+        public static int FreePort()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// The main screen of a start, which reads the configuration that the download saved.
+        /// </summary>
+        public FrmMain Main(string staj)
+        {
+            FrmMain main = new FrmMain();
+            Ui.Get<Configuration>(main, "conf").selectedStaj = staj;
+            return main;
+        }
+
+        /// <summary>
+        /// Opens draw odber on the main screen, queues input, records the animal cislo with the
+        /// answer given to FrmZadani, and leaves.
+        /// </summary>
+        public static void Record(FrmMain main, int odber, string input, string cislo, params Action<Form>[] zadani)
+        {
+            Ui.Modal(() => Ui.Click(main, "btnVzorek_Click", Ui.Get<Button>(main, "btnVzorek" + odber)),
+                new Action<Form>[] { f => { Take(f, input, cislo); Ui.Click(f, "btnStorno_Click"); } }.Concat(zadani).ToArray());
+        }
+
+        /// <summary>
+        /// In FrmVzorky: queues input, then clicks the queued animal cislo.
+        /// </summary>
+        public static void Take(Form vzorky, string input, string cislo)
+        {
+            Ui.Type(vzorky, "tbZadavani", input);
+            LinkLabel ll = Ui.Get<Panel>(vzorky, "pnlQueue").Controls.OfType<LinkLabel>().First(l => ((vzorekInfo)l.Tag).celeCislo == cislo);
+            Ui.Click(vzorky, "llTmp_Click", ll);
+        }
+
+        /// <summary>
+        /// The answer to FrmZadani: a vial code, then a yield unless it is null.
+        /// </summary>
+        public static Action<Form> Zadani(string vial, string nadoj)
+        {
+            return f =>
+            {
+                Ui.Type(f, "tbVzorkovnice", vial);
+                if (nadoj != null) Ui.Type(f, "tbNadoj", nadoj);
+            };
         }
 
         /// <summary>
