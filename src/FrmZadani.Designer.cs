@@ -173,7 +173,7 @@ namespace MilkLivePDAClient
             // btnDel
             // 
             this.btnDel.BackColor = System.Drawing.Color.Black;
-            this.btnDel.DialogResult = System.Windows.Forms.DialogResult.Retry;
+            this.btnDel.DialogResult = System.Windows.Forms.DialogResult.Abort;
             this.btnDel.Font = new System.Drawing.Font("Tahoma", 11F, System.Drawing.FontStyle.Bold);
             this.btnDel.ForeColor = System.Drawing.Color.White;
             this.btnDel.Location = new System.Drawing.Point(94, 144);

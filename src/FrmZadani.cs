@@ -69,7 +69,7 @@ namespace MilkLivePDAClient
             else
                 lbKufr.Text = "ZADAT!";
             lbNadoj.Visible = tbNadoj.Visible = lbNadojL.Visible = !autoNadoj;
-            // With empty text this only paints the box white, so the save button stays disabled.
+            // With empty text this paints the box white and disables the save button.
             if (!autoNadoj) tbNadoj_TextChanged(null, null);
 
             if (vzorkovnice == null)
@@ -169,7 +169,7 @@ namespace MilkLivePDAClient
         bool auto;
         private void tbNadoj_TextChanged(object sender, EventArgs e)
         {
-            if (tbNadoj.Text == "") { tbNadoj.BackColor = Color.White; return; }
+            if (tbNadoj.Text == "") { tbNadoj.BackColor = Color.White; btnAno.Enabled = false; return; }
             // Setting Text below raises TextChanged again, so this flag stops the handler from
             // re-entering.
             if (auto) return;

@@ -48,19 +48,24 @@ namespace MilkLivePDAClient.Tests
 
         /// <summary>
         /// Runs body; each modal form that opens meanwhile gets the next answer, from its own
-        /// message loop.
+        /// message loop. After a failed answer, an unexpected dialog or a minute, every modal form
+        /// is cancelled.
         /// </summary>
         public static void Modal(Action body, params Action<Form>[] answers)
         {
             Queue<Action<Form>> queue = new Queue<Action<Form>>(answers);
             HashSet<Form> seen = new HashSet<Form>();
             Exception error = null;
+            DateTime end = DateTime.Now.AddMinutes(1);
             Timer timer = new Timer();
             timer.Interval = 30;
             timer.Tick += (s, e) =>
             {
+                if (error == null && DateTime.Now > end) error = new TimeoutException();
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                    if (f.Modal && f.Visible && seen.Add(f))
+                    if (f.Modal && f.Visible && error != null)
+                        f.DialogResult = DialogResult.Cancel;
+                    else if (f.Modal && f.Visible && seen.Add(f))
                         f.BeginInvoke((MethodInvoker)(() =>
                         {
                             try
@@ -71,7 +76,6 @@ namespace MilkLivePDAClient.Tests
                             catch (Exception ex)
                             {
                                 error = error ?? ex;
-                                f.DialogResult = DialogResult.Cancel;
                             }
                         }));
             };
@@ -149,6 +153,14 @@ namespace MilkLivePDAClient.Tests
             Ui.Type(vzorky, "tbZadavani", input);
             LinkLabel ll = Ui.Get<Panel>(vzorky, "pnlQueue").Controls.OfType<LinkLabel>().First(l => ((vzorekInfo)l.Tag).celeCislo == cislo);
             Ui.Click(vzorky, "llTmp_Click", ll);
+        }
+
+        /// <summary>
+        /// The animals queued in FrmVzorky.
+        /// </summary>
+        public static string[] Queue(Form vzorky)
+        {
+            return Ui.Get<Panel>(vzorky, "pnlQueue").Controls.OfType<LinkLabel>().Select(l => ((vzorekInfo)l.Tag).celeCislo).ToArray();
         }
 
         /// <summary>
