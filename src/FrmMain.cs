@@ -9,7 +9,6 @@ namespace MilkLivePDAClient
     {
         private Configuration conf;
         private phCommSync pc;
-        internal string selectedStajNazev;
 
         /// <summary>
         /// Reads the configuration that Configuration.saveConf writes; a new one when there is none
@@ -41,8 +40,7 @@ namespace MilkLivePDAClient
         private void selectStaj(FrmStaje frm)
         {
             conf.selectedStaj = frm.selectedStajID;
-            selectedStajNazev = frm.selectedStajNazev;
-            lbStaj.Text = conf.selectedStaj + " " + selectedStajNazev;
+            lbStaj.Text = conf.selectedStaj + " " + frm.selectedStajNazev;
         }
 
         /// <summary>

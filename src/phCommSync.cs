@@ -72,11 +72,11 @@ namespace MilkLivePDAClient
                     MemoryStream ms = new MemoryStream();
                     byte[] buf = new byte[4096];
                     int n;
-                    if (pb != null) pb.Maximum = (int)Math.Max(resp.ContentLength, 1);
+                    pb.Maximum = (int)Math.Max(resp.ContentLength, 1);
                     while ((n = s.Read(buf, 0, buf.Length)) > 0)
                     {
                         ms.Write(buf, 0, n);
-                        if (pb != null) pb.Value = (int)Math.Min(ms.Length, pb.Maximum);
+                        pb.Value = (int)Math.Min(ms.Length, pb.Maximum);
                         show(lbPos, ms.Length / 1024 + " kB");
                     }
                     XmlDocument doc = new XmlDocument();
@@ -92,14 +92,13 @@ namespace MilkLivePDAClient
 
         static void show(Label lb, string text)
         {
-            if (lb == null) return;
             lb.Text = text;
             lb.Refresh();
         }
 
         internal bool getState(XmlDocument doc)
         {
-            return doc.DocumentElement != null && doc.DocumentElement.GetAttribute("STATE") == "OK";
+            return doc.DocumentElement.GetAttribute("STATE") == "OK";
         }
 
         /// <summary>

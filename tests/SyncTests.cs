@@ -89,7 +89,7 @@ namespace MilkLivePDAClient.Tests
             Env env = new Env(false);
             env.Conf.staticFile = env.Dir + "/static.sdf";
             env.Conf.dokladyFile = env.Dir + "/doklady.sdf";
-            env.Pc.checkDll(null, null, null);
+            env.Pc.checkDll(new ProgressBar(), new Label(), new Label());
             Assert.Equal("103", env.Doklady("SELECT verze FROM skonfig")[0, 0]);
             Assert.Equal(1, env.Doklady("SELECT ChybiUsZnamka FROM Vzorky").GetLength(1));
             Assert.Equal(1, env.Doklady("SELECT RefChov FROM UzavreneStaje").GetLength(1));
