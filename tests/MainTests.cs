@@ -12,11 +12,6 @@ namespace MilkLivePDAClient.Tests
         static void Ok(Form messageBox) { messageBox.DialogResult = DialogResult.OK; }
         static Configuration ConfOf(FrmMain main) { return Ui.Get<Configuration>(main, "conf"); }
 
-        static void Vzorky(FrmMain main, int odber, params Action<Form>[] answers)
-        {
-            Ui.Modal(() => Ui.Click(main, "btnVzorek_Click", Ui.Get<Button>(main, "btnVzorek" + odber)), answers);
-        }
-
         [Fact]
         public void StartReadsConfigurationSavedBySettings()
         {
@@ -50,7 +45,7 @@ namespace MilkLivePDAClient.Tests
             Env env = new Env();
             FrmMain main = env.Main("110012");
             Env.Record(main, 1, "123456789", "123456789", Env.Zadani("V00001", "123"));
-            Vzorky(main, 1, f =>
+            Env.Vzorky(main, 1, f =>
             {
                 Label lb = Ui.Get<Label>(f, "lbCisloKusu");
                 foreach (string input in new[] { "987654321", "234567", "042" })

@@ -96,19 +96,19 @@ namespace MilkLivePDAClient.Tests
         public string Dir = Path.Combine(Path.GetTempPath(), "milk" + Guid.NewGuid().ToString("N"));
         public Configuration Conf = new Configuration();
         public phCommSync Pc;
-        public XmlDocument Data = new XmlDocument();
 
         public Env(bool download = true)
         {
             // Configuration.saveConf's path is relative to "/".
             Directory.SetCurrentDirectory("/");
             Directory.CreateDirectory(Dir);
-            Data.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.xml"));
-            XmlElement s = (XmlElement)Data.SelectSingleNode("//SETTING");
+            XmlDocument data = new XmlDocument();
+            data.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.xml"));
+            XmlElement s = (XmlElement)data.SelectSingleNode("//SETTING");
             s.SetAttribute("staticFile", Dir + "/static.sdf");
             s.SetAttribute("dokladyFile", Dir + "/doklady.sdf");
             s.SetAttribute("dataPath", Dir + "/data/");
-            Data.Save(Dir + "/data.xml");
+            data.Save(Dir + "/data.xml");
             Conf.pdaServerPort = FreePort();
             SyncServer.Server.Start(Conf.pdaServerPort, Dir + "/data.xml", Dir + "/uploads");
             Conf.pdaServerIP = "127.0.0.1";
@@ -141,8 +141,15 @@ namespace MilkLivePDAClient.Tests
         /// </summary>
         public static void Record(FrmMain main, int odber, string input, string cislo, params Action<Form>[] zadani)
         {
-            Ui.Modal(() => Ui.Click(main, "btnVzorek_Click", Ui.Get<Button>(main, "btnVzorek" + odber)),
-                new Action<Form>[] { f => { Take(f, input, cislo); Ui.Click(f, "btnStorno_Click"); } }.Concat(zadani).ToArray());
+            Vzorky(main, odber, new Action<Form>[] { f => { Take(f, input, cislo); Ui.Click(f, "btnStorno_Click"); } }.Concat(zadani).ToArray());
+        }
+
+        /// <summary>
+        /// Presses the main screen's button of draw odber; FrmVzorky and what it opens get answers.
+        /// </summary>
+        public static void Vzorky(FrmMain main, int odber, params Action<Form>[] answers)
+        {
+            Ui.Modal(() => Ui.Click(main, "btnVzorek_Click", Ui.Get<Button>(main, "btnVzorek" + odber)), answers);
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace MilkLivePDAClient.Tests
             Env env = new Env();
             FrmMain main = env.Main("110012");
             string[] left = null;
-            Ui.Modal(() => Ui.Click(main, "btnVzorek_Click", Ui.Get<Button>(main, "btnVzorek1")),
+            Env.Vzorky(main, 1,
                 f => { Env.Take(f, "123456789", "123456789"); left = Env.Queue(f); Ui.Click(f, "btnStorno_Click"); },
                 z => Ui.Press(z, "btnDel"));
             Assert.Empty(left);
