@@ -35,6 +35,8 @@ namespace MilkLivePDAClient
         private void FrmMain_Load(object sender, EventArgs e)
         {
             this.Location = conf.corner;
+            // tlpc.xxx is left only by a catalogue download that did not end: it is run again.
+            if (File.Exists("tlpc.xxx")) sync(true);
         }
 
         private void selectStaj(FrmStaje frm)
@@ -87,13 +89,18 @@ namespace MilkLivePDAClient
             pc.oiDoklady.rawInsert("UzavreneStaje", new string[,] { { conf.selectedStaj } }, false);
         }
 
-        /// <summary>
-        /// FrmOffline ends with Retry to show a list of stables; a stable chosen there becomes the
-        /// chosen one, and FrmOffline opens again.
-        /// </summary>
         private void btnSync_Click(object sender, EventArgs e)
         {
-            FrmOffline frm = new FrmOffline(conf, pc, false);
+            sync(false);
+        }
+
+        /// <summary>
+        /// FrmOffline ends with Retry to show a list of stables; a stable chosen there becomes the
+        /// chosen one, and FrmOffline opens again. With isUpdate the first one downloads at once.
+        /// </summary>
+        private void sync(bool isUpdate)
+        {
+            FrmOffline frm = new FrmOffline(conf, pc, isUpdate);
             while (frm.ShowDialog() == DialogResult.Retry)
             {
                 FrmStaje fs = new FrmStaje(conf, pc, frm.filtr, frm.nadpis);

@@ -25,6 +25,18 @@ namespace MilkLivePDAClient.Tests
         }
 
         [Fact]
+        public void StartResumesInterruptedDownload()
+        {
+            Env env = new Env(false);
+            env.Conf.saveConf();
+            File.WriteAllText("tlpc.xxx", "");
+            FrmMain main = env.Main(null);
+            Ui.Modal(() => Ui.Click(main, "FrmMain_Load"), f => Ui.Click(f, "btnBack_Click"));
+            Assert.Equal("5", Ui.Get<phCommSync>(main, "pc").oiStatic.execSQLone("SELECT COUNT(*) FROM CHOVATELE", ""));
+            Assert.False(File.Exists("tlpc.xxx"));
+        }
+
+        [Fact]
         public void ChosenStableIsShown()
         {
             Env env = new Env();
