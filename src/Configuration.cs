@@ -34,6 +34,8 @@ namespace MilkLivePDAClient
         public string flashPath = "\\Hard Disk\\";
         public string cisloTechnika = "999";
         public string country = "CZ";
+        //Heslo pro konfiguraci (FrmPass):
+        public string heslo = "111222333";
         //jak komunikuje s dll
         public string dataPath = "\\Flash Disk\\MilkLive\\";
 
@@ -138,8 +140,7 @@ namespace MilkLivePDAClient
         void bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // The labels are redrawn only when the level has changed since the last poll. A label
-            // that was disposed with its form is still in the list, and the catch lets the loop go
-            // on past it.
+            // leaves the list when its form is disposed.
             if (battery != lastBattery)
             {
                 foreach (Label lb in lbList)
@@ -240,6 +241,7 @@ namespace MilkLivePDAClient
             }
             
 
+            frm.Disposed += delegate { lbList.Remove(lb); };
             lbList.Add(lb);
         }
 
@@ -266,11 +268,10 @@ namespace MilkLivePDAClient
                 // XmlSerializer writes only public fields, so internal state such as ratio,
                 // battery or lbList is never stored.
                 XmlSerializer mySerializer = new XmlSerializer(typeof(Configuration));
-                FileStream myWriter = new FileStream(path, FileMode.Create);
-                mySerializer.Serialize(myWriter, this);
-                // On an exception the stream is not closed here; the dialog text gives a second
-                // running copy of the application as one possible cause.
-                myWriter.Close();
+                // The dialog text on an exception gives a second running copy of the application as
+                // one possible cause.
+                using (FileStream myWriter = new FileStream(path, FileMode.Create))
+                    mySerializer.Serialize(myWriter, this);
             }
             catch (Exception ex)
             {
@@ -961,6 +962,7 @@ namespace MilkLivePDAClient
                 lb.BackColor = System.Drawing.Color.Red;
             }
 
+            form.Disposed += delegate { lbList.Remove(lb); };
             lbList.Add(lb);
         }
 

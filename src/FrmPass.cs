@@ -25,9 +25,9 @@ namespace MilkLivePDAClient
 
         private void tbCislo_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // The dialog closes with OK only when Enter is pressed with exactly this text. Storno
-            // returns Cancel through the designer setting.
-            if (tbCislo.Text == "111222333" && e.KeyChar == 13)
+            // The dialog closes with OK only when Enter is pressed with exactly the configured
+            // password. Storno returns Cancel through the designer setting.
+            if (tbCislo.Text == conf.heslo && e.KeyChar == 13)
                 this.DialogResult = DialogResult.OK;
         }
 

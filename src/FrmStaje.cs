@@ -56,11 +56,11 @@ namespace MilkLivePDAClient
                 lbCapt.Text = nadpis;
             }
             
-            dgTabulka.DataSource = dtF;
             dtF.Clear();
             // dtF is the bound grid source and the grid style maps to the "Filtr" table name, so
             // rows are copied into it rather than rebinding.
             dt.Select().CopyToDataTable<DataRow>(dtF, LoadOption.OverwriteChanges);
+            dgTabulka.DataSource = dtF;
             validateRows();
             conf.resizeFonts(this);
             tbZadavani.Focus();
@@ -167,7 +167,7 @@ namespace MilkLivePDAClient
         private void tbZadavani_KeyDown(object sender, KeyEventArgs e)
         {
             // Up and Down are consumed so the text box keeps focus while they move the grid
-            // cursor; the lower bound uses visible rows, not the total row count.
+            // cursor, down to the last row of the list.
             if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down)
             {
                 e.Handled = true;
@@ -177,7 +177,7 @@ namespace MilkLivePDAClient
                 dgTabulka.UnSelect(dgTabulka.CurrentRowIndex);
                 dgTabulka.CurrentRowIndex -= 1;
             }
-            else if (e.KeyCode == Keys.Down && dgTabulka.CurrentRowIndex < dgTabulka.VisibleRowCount - 1)
+            else if (e.KeyCode == Keys.Down && dgTabulka.CurrentRowIndex < dtF.Rows.Count - 1)
             {
                 dgTabulka.UnSelect(dgTabulka.CurrentRowIndex);
                 dgTabulka.CurrentRowIndex += 1;

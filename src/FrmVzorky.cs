@@ -41,6 +41,7 @@ namespace MilkLivePDAClient
         List<string> chybejiciznamky = new List<string>();
 
         Dictionary<string, string> zkratky = new Dictionary<string, string>();
+        Font queueFont = new Font(FontFamily.GenericSansSerif, 9, FontStyle.Bold);
 
         private System.ComponentModel.IContainer components;
         private Button btnStorno;
@@ -271,11 +272,15 @@ namespace MilkLivePDAClient
         }
 
         /// <summary>
-        /// Rebuilds every queue label. Column is key*74 and row x*17 before scaling by conf.ratio;
-        /// hidden entries don't advance x, so they leave no gap.
+        /// Rebuilds every queue label, disposing the old ones. Column is key*74 and row x*17 before
+        /// scaling by conf.ratio; hidden entries don't advance x, so they leave no gap.
         /// </summary>
         private void refreshPanel()
         {
+            // The old labels are disposed once the current event is over, as a clicked label
+            // calls this from its own Click.
+            foreach (Control c in this.pnlQueue.Controls)
+                this.BeginInvoke(new MethodInvoker(c.Dispose));
             this.pnlQueue.Controls.Clear();
             this.nezadane = 0;
 
@@ -308,7 +313,7 @@ namespace MilkLivePDAClient
 
                     ll.Bounds = new Rectangle(item.Key * 74, x * 17, 73, 16);
                     ll.TextAlign = ContentAlignment.TopCenter;
-                    ll.Font = new Font(FontFamily.GenericSansSerif, 9, FontStyle.Bold);
+                    ll.Font = queueFont;
                     ll.TextAlign = ContentAlignment.TopCenter;
                     ll.Click += new EventHandler(llTmp_Click);
                     ll.Scale(conf.ratio);
@@ -355,8 +360,8 @@ namespace MilkLivePDAClient
                         pc.oiDoklady.updSQL("INSERT INTO LastPozice (Pozice) VALUES (" + fz.pozice + ")");
                 }
 
-                // Export failures are swallowed; the database row is already written, so the .out
-                // file can miss records.
+                // An export failure is shown; the database row is already written, but the .out
+                // file misses the record.
                 try
                 {
                     if (!Directory.Exists(conf.dataPath.TrimEnd('\\') + "\\"))
@@ -399,7 +404,12 @@ namespace MilkLivePDAClient
 
                     sw.Close();
                 }
-                catch { }
+                catch
+                {
+                    FrmDialog fd = new FrmDialog(this.conf, "Chyba ukládání exportu", "Záznam je uložen, ale nepodařilo se jej zapsat do souboru " + this.conf.selectedStaj + ".out.", 2);
+                    fd.ShowDialog();
+                    fd.Dispose();
+                }
 
                 // Makes the queue show it green and disabled, and makes a rescan report NAČTENO.
                 this.jizNactene[this.odber].Add(vi.celeCislo);
@@ -420,6 +430,7 @@ namespace MilkLivePDAClient
                         }
                 this.refreshPanel();
             }
+            fz.Dispose();
         }
 
         private void tbZadavani_KeyDown(object sender, KeyEventArgs e)

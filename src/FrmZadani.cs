@@ -227,6 +227,7 @@ namespace MilkLivePDAClient
                 llPozice.Enabled = false;
                 lbKufr.Text = knownKufry[(pozice - 1) / 100];
             }
+            frm.Dispose();
             Location = pp;
         }
 

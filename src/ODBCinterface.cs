@@ -8,6 +8,7 @@ using System.IO;
 using System.Reflection;
 using System.Diagnostics;
 using System.Linq;
+using System.Text.RegularExpressions;
 using ICSharpCode.SharpZipLib.Zip;
 
 namespace MilkLivePDAClient
@@ -70,6 +71,7 @@ namespace MilkLivePDAClient
                         p.Start();
                         p.WaitForExit();
                     }
+                    p.Dispose();
                     // Second attempt after installing the engine; a failure here is ignored, so
                     // later queries run against a closed connection and return empty results.
                     try
@@ -115,15 +117,15 @@ namespace MilkLivePDAClient
                 switch (ver)
                 {
                     case 100:
-                        // updSQL swallows its own errors, so a failed step still lets the version
-                        // be bumped; only exceptions outside updSQL reach the catch below.
-                        updSQL("ALTER TABLE Vzorky add ChybiUsZnamka bit null");
+                        // updSQL gives 0 for a failed step, which throws to the catch below, so the
+                        // version is not bumped and the upgrade runs again at the next start.
+                        if (updSQL("ALTER TABLE Vzorky add ChybiUsZnamka bit null") == 0) throw new Exception();
                         goto case 101;
                     case 101:
-                        updSQL("CREATE TABLE [UzavreneStaje] ([RefChov] nvarchar(12) null)");
+                        if (updSQL("CREATE TABLE [UzavreneStaje] ([RefChov] nvarchar(12) null)") == 0) throw new Exception();
                         goto case 102;
                     case 102:
-                        updSQL("CREATE TABLE [LastPozice] ([Pozice] int null)");
+                        if (updSQL("CREATE TABLE [LastPozice] ([Pozice] int null)") == 0) throw new Exception();
                         goto default;
                     default:
                         updSQL("update skonfig set verze=" + now);
@@ -291,7 +293,6 @@ namespace MilkLivePDAClient
                     }
                     rows.Add(tmpRow);
                 }
-                // The reader is closed only on success; on an exception it stays open.
                 oleDR.Close();
                 String[,] tmp = new String[rows.Count, FieldCount];
 
@@ -307,6 +308,7 @@ namespace MilkLivePDAClient
             catch (Exception) //catch
             {
                 // Any error gives a 0×0 array, the same shape as a query with no columns.
+                if (oleDR != null) oleDR.Close();
                 return new String[0, 0];
             }
         }
@@ -337,7 +339,10 @@ namespace MilkLivePDAClient
             }
             // Errors are swallowed, leaving the table unchanged or partly loaded.
             try //try
-            { table.Load(oleComm.ExecuteReader()); }
+            {
+                using (SqlCeDataReader dr = oleComm.ExecuteReader())
+                    table.Load(dr);
+            }
             catch (Exception) //catch
             { }
         }
@@ -361,11 +366,10 @@ namespace MilkLivePDAClient
             }
             try
             { //try
-                // Empty positions in a comma list and quoted 'NULL' are rewritten to SQL NULL,
-                // which also alters literal text containing ",," or "=,".
-                command = command.Replace(",,", ",NULL,");
+                // Empty positions in a comma list ("1,,2" or "x=,") outside quoted text and quoted
+                // 'NULL' are rewritten to SQL NULL.
+                command = Regex.Replace(command, "'[^']*'|(?<=[,=]),", m => m.Value == "," ? "NULL," : m.Value);
                 command = command.Replace("'NULL'", "NULL");
-                command = command.Replace("=,", "=NULL,");
 
                 oleComm.CommandText = command;
                 oleComm.Prepare();
@@ -389,9 +393,8 @@ namespace MilkLivePDAClient
             // Unlike updSQL this does not try to reopen a closed connection first.
             try
             { //try
-                command = command.Replace(",,", ",NULL,");
+                command = Regex.Replace(command, "'[^']*'|(?<=[,=]),", m => m.Value == "," ? "NULL," : m.Value);
                 command = command.Replace("'NULL'", "NULL");
-                command = command.Replace("=,", "=NULL,");
 
                 oleComm.CommandText = command;
                 oleComm.Prepare();

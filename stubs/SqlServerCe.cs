@@ -63,8 +63,18 @@ namespace System.Data.SqlServerCe
             return inner;
         }
 
+        static readonly Regex changesRows = new Regex(@"^\s*(INSERT|UPDATE|DELETE)\b", RegexOptions.IgnoreCase);
+
         public void Prepare() { rewritten().Prepare(); }
-        public int ExecuteNonQuery() { return rewritten().ExecuteNonQuery(); }
+
+        /// <summary>
+        /// The rows changed by INSERT, UPDATE or DELETE; -1 for any other statement, as the real engine gives.
+        /// </summary>
+        public int ExecuteNonQuery()
+        {
+            int rows = rewritten().ExecuteNonQuery();
+            return changesRows.IsMatch(CommandText) ? rows : -1;
+        }
 
         /// <summary>
         /// Reads the whole result, so no reader keeps the file locked.

@@ -60,9 +60,12 @@ namespace MilkLivePDAClient.Tests
             Env.Vzorky(main, 1, f =>
             {
                 Label lb = Ui.Get<Label>(f, "lbCisloKusu");
+                Control marker = Ui.Get<Panel>(f, "pnlQueue").Controls[0];
                 foreach (string input in new[] { "987654321", "234567", "042" })
                     Ui.Type(f, "tbZadavani", input);
                 Assert.Equal(new[] { "987654321", "234567952", "345678952" }, Env.Queue(f));
+                Application.DoEvents();
+                Assert.True(marker.IsDisposed);
                 Ui.Type(f, "tbZadavani", "234567");
                 Assert.Equal("DUPLICITA!", lb.Text);
                 Ui.Type(f, "tbZadavani", "123456789");
@@ -136,16 +139,17 @@ namespace MilkLivePDAClient.Tests
             Env env = new Env();
             FrmMain main = env.Main("110012");
             Env.Record(main, 1, "123456789", "123456789", Env.Zadani("V00001", "123"));
+            ConfOf(main).heslo = "2468";
             Ui.Modal(() => Ui.Click(main, "btnNastaveni_Click"), f =>
             {
-                Ui.Type(f, "tbCislo", "123");
+                Ui.Type(f, "tbCislo", "111222333");
                 Assert.Equal(DialogResult.None, f.DialogResult);
                 Ui.Press(f, "btnNe");
             });
 
             string confFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MilkLivePDAClient.conf");
             Ui.Modal(() => Ui.Click(main, "btnNastaveni_Click"),
-                f => Ui.Type(f, "tbCislo", "111222333"),
+                f => Ui.Type(f, "tbCislo", "2468"),
                 f =>
                 {
                     Ui.Get<TextBox>(f, "tbIP").Text = "300.1.1.1";

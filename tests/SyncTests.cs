@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -89,6 +90,12 @@ namespace MilkLivePDAClient.Tests
             Env env = new Env(false);
             env.Conf.staticFile = env.Dir + "/static.sdf";
             env.Conf.dokladyFile = env.Dir + "/doklady.sdf";
+            typeof(phCommSync).GetMethod("createDB", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(env.Pc, new object[] { env.Conf.dokladyFile, "doklady.sql", new Label() });
+            ODBCinterface other = new ODBCinterface(env.Conf.dokladyFile, false);
+            other.updSQL("BEGIN IMMEDIATE");
+            Ui.Modal(() => env.Pc.checkDll(new ProgressBar(), new Label(), new Label()), m => m.DialogResult = DialogResult.OK);
+            Assert.Equal("100", env.Doklady("SELECT verze FROM skonfig")[0, 0]);
+            other.updSQL("COMMIT");
             env.Pc.checkDll(new ProgressBar(), new Label(), new Label());
             Assert.Equal("103", env.Doklady("SELECT verze FROM skonfig")[0, 0]);
             Assert.Equal(1, env.Doklady("SELECT ChybiUsZnamka FROM Vzorky").GetLength(1));
