@@ -518,8 +518,8 @@ namespace MilkLivePDAClient
         public Boolean isIN(String key, String list)
         {
             // Matching is exact, with no trimming, so "1, 2" does not match "2".
-            String[] patternsToExclude = list.Split(',');
-            foreach (String pattern in patternsToExclude)
+            String[] items = list.Split(',');
+            foreach (String pattern in items)
             {
                 if (key == pattern)
                 {
@@ -531,8 +531,8 @@ namespace MilkLivePDAClient
 
         public Boolean isIN(int key, String list)
         {
-            String[] patternsToExclude = list.Split(',');
-            foreach (String pattern in patternsToExclude)
+            String[] items = list.Split(',');
+            foreach (String pattern in items)
             {
                 if (key.ToString() == pattern)
                 {

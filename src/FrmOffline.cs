@@ -323,9 +323,9 @@ namespace MilkLivePDAClient
 
             for (int i = 0; i < ds.GetLength(0); i++) vse.Add(ds[i, 0]);
 
-            int numOfAnimals = vse.Count;
+            int numOfStables = vse.Count;
 
-            pbCommOperation.Maximum = numOfAnimals;
+            pbCommOperation.Maximum = numOfStables;
 
             int poctiChyb = 0;
 
@@ -336,7 +336,7 @@ namespace MilkLivePDAClient
             foreach (string s in vse)
             {
                 pbCommOperation.Value = pom;
-                lbCommPosition.Text = pom + "/" + numOfAnimals;
+                lbCommPosition.Text = pom + "/" + numOfStables;
                 lbCommOperation.Text = "Odesílám stáj č. " + s;
                 lbCommOperation.Refresh();
                 lbCommPosition.Refresh();
@@ -414,7 +414,7 @@ namespace MilkLivePDAClient
         /// Clearing LastPozice makes positions in the sample cases count from 1 again. lbObs falls
         /// back to "0" when the table is empty.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void btnVyprazdni_Click(object sender, EventArgs e)
         {
             FrmDialog dlg = new FrmDialog(conf, "Vyprázdnit kufry?", "Po vyprázdnění budou pozice v kufrech opět určovány od 1.", 1);
             if (dlg.ShowDialog() != DialogResult.Yes)
@@ -852,7 +852,7 @@ namespace MilkLivePDAClient
             this.btnVyprazdni.Size = new System.Drawing.Size(232, 25);
             this.btnVyprazdni.TabIndex = 58;
             this.btnVyprazdni.Text = "Vyprázdnit kufry";
-            this.btnVyprazdni.Click += new System.EventHandler(this.button1_Click);
+            this.btnVyprazdni.Click += new System.EventHandler(this.btnVyprazdni_Click);
             // 
             // label4
             // 

@@ -77,7 +77,7 @@ namespace MilkLivePDAClient
             this.MinimizeBox = false;
             this.Name = "FrmPass";
             this.TopMost = true;
-            this.Load += new System.EventHandler(this.FrmDialog_Load);
+            this.Load += new System.EventHandler(this.FrmPass_Load);
             this.ResumeLayout(false);
         }
 

@@ -18,7 +18,7 @@ namespace MilkLivePDAClient
             tbCislo.Focus();
         }
 
-        private void FrmDialog_Load(object sender, EventArgs e)
+        private void FrmPass_Load(object sender, EventArgs e)
         {
             Location = new Point((int)(10 * conf.ratio.Width) + conf.corner.X, (int)(100 * conf.ratio.Height) + conf.corner.Y);
         }

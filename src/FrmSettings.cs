@@ -24,7 +24,7 @@ namespace MilkLivePDAClient
         private LinkLabel label4;
         private Label label9;
         private Panel panel1;
-        private Button btnDataFile;
+        private Button btnStaticFile;
         private TextBox tbStaticFile;
         private Label label21;
         private Button btnDokladyFile;
@@ -86,7 +86,7 @@ namespace MilkLivePDAClient
             this.btnDokladyFile = new Button();
             this.tbDokladyFile = new TextBox();
             this.label7 = new Label();
-            this.btnDataFile = new Button();
+            this.btnStaticFile = new Button();
             this.tbStaticFile = new TextBox();
             this.label21 = new Label();
             this.panel1 = new Panel();
@@ -216,15 +216,15 @@ namespace MilkLivePDAClient
             this.label7.Size = new Size(198, 20);
             this.label7.Text = "Cesta k databázi se stavy:";
             // 
-            // btnDataFile
+            // btnStaticFile
             // 
-            this.btnDataFile.BackColor = Color.LightGray;
-            this.btnDataFile.Location = new Point(204, 62);
-            this.btnDataFile.Name = "btnDataFile";
-            this.btnDataFile.Size = new Size(20, 23);
-            this.btnDataFile.TabIndex = 3;
-            this.btnDataFile.Text = "...";
-            this.btnDataFile.Click += new EventHandler(this.btnDataFile_Click);
+            this.btnStaticFile.BackColor = Color.LightGray;
+            this.btnStaticFile.Location = new Point(204, 62);
+            this.btnStaticFile.Name = "btnStaticFile";
+            this.btnStaticFile.Size = new Size(20, 23);
+            this.btnStaticFile.TabIndex = 3;
+            this.btnStaticFile.Text = "...";
+            this.btnStaticFile.Click += new EventHandler(this.btnStaticFile_Click);
             // 
             // tbStaticFile
             // 
@@ -318,7 +318,7 @@ namespace MilkLivePDAClient
             this.tabPage2.Controls.Add(this.tbStaticFile);
             this.tabPage2.Controls.Add(this.label1);
             this.tabPage2.Controls.Add(this.btnDokladyFile);
-            this.tabPage2.Controls.Add(this.btnDataFile);
+            this.tabPage2.Controls.Add(this.btnStaticFile);
             this.tabPage2.Controls.Add(this.label7);
             this.tabPage2.Controls.Add(this.tbPort);
             this.tabPage2.Controls.Add(this.label2);
@@ -444,7 +444,7 @@ namespace MilkLivePDAClient
             fd.Dispose();
         }
 
-        private void btnDataFile_Click(object sender, EventArgs e)
+        private void btnStaticFile_Click(object sender, EventArgs e)
         {
             OpenFileDialog fd = new OpenFileDialog();
             fd.FileName = this.tbStaticFile.Text;

@@ -160,9 +160,9 @@ namespace MilkLivePDAClient
 
         private void label4_Click(object sender, EventArgs e)
         {
-            FrmDialog asd = new FrmDialog(this.conf, this.conf.version, conf.pdaServerIP+":"+conf.pdaServerPort);
-            asd.ShowDialog();
-            asd.Dispose();
+            FrmDialog fd = new FrmDialog(this.conf, this.conf.version, conf.pdaServerIP+":"+conf.pdaServerPort);
+            fd.ShowDialog();
+            fd.Dispose();
         }
 
         /// <summary>

@@ -221,7 +221,7 @@ namespace MilkLivePDAClient
             this.MinimizeBox = false;
             this.Name = "FrmZadani";
             this.TopMost = true;
-            this.Load += new System.EventHandler(this.FrmDialog_Load);
+            this.Load += new System.EventHandler(this.FrmZadani_Load);
             this.ResumeLayout(false);
         }
 

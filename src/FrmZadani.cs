@@ -111,7 +111,7 @@ namespace MilkLivePDAClient
             this.DialogResult = DialogResult.OK;
         }
 
-        private void FrmDialog_Load(object sender, EventArgs e)
+        private void FrmZadani_Load(object sender, EventArgs e)
         {
             Location = new Point((int)(10 * conf.ratio.Width) + conf.corner.X, (int)(80 * conf.ratio.Height) + conf.corner.Y);
         }

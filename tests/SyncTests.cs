@@ -76,10 +76,10 @@ namespace MilkLivePDAClient.Tests
             Assert.False(Ui.Get<Button>(frm, "btnVyprazdni").Enabled);
 
             env.Pc.oiDoklady.updSQL("DELETE FROM Vzorky");
-            frm = env.Sync("button1_Click", f => Ui.Press(f, "btnNe"));
+            frm = env.Sync("btnVyprazdni_Click", f => Ui.Press(f, "btnNe"));
             Assert.Equal("3", Ui.Get<Label>(frm, "lbObs").Text);
             Assert.True(Ui.Get<Button>(frm, "btnVyprazdni").Enabled);
-            frm = env.Sync("button1_Click", Yes);
+            frm = env.Sync("btnVyprazdni_Click", Yes);
             Assert.Equal("0", Ui.Get<Label>(frm, "lbObs").Text);
             Assert.Empty(env.Doklady("SELECT Pozice FROM LastPozice"));
         }
