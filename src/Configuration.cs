@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using System.Collections.Generic;
 using System.Xml;
 using System.Windows.Forms;
 using Microsoft.WindowsCE.Forms;
@@ -189,7 +188,7 @@ namespace MilkLivePDAClient
             // and the labels then show red.
             do
             {
-                uint result = MilkLivePDAClient.Configuration.GetSystemPowerStatusEx(sps, true);
+                uint result = GetSystemPowerStatusEx(sps, true);
                 if (result == 1)
                 {
                     if (sps.BatteryLifePercent != 255)
@@ -418,8 +417,7 @@ namespace MilkLivePDAClient
                     // "3.5" instead of "3.50", with the separator taken from the current culture.
                     dec2 = dec2.Replace('0', '#');
                 }
-                string number2 = String.Format("{0:#,0." + dec2 + "}", number);
-                return number2;
+                return String.Format("{0:#,0." + dec2 + "}", number);
             }
 
         }
@@ -472,8 +470,7 @@ namespace MilkLivePDAClient
             {
                 return "";
             }
-            string dec2 = cDate.ToString("d.M.yy");
-            return dec2;
+            return cDate.ToString("d.M.yy");
         }
 
         internal int getValueInt(XmlNode xn, string attr)
@@ -579,7 +576,7 @@ namespace MilkLivePDAClient
                 lbOp.Text = "Načítám nastavení aplikace ze serveru...";
                 lbOp.Refresh();
             }
-            XmlDocument doc = (XmlDocument)pc.getResponseOnline(pc.convertToXml("SETTINGS"), false, pb, lbPos, lbOp);
+            XmlDocument doc = pc.getResponseOnline(pc.convertToXml("SETTINGS"), false, pb, lbPos, lbOp);
             if (doc == null)
             {
                 return false;
@@ -654,7 +651,7 @@ namespace MilkLivePDAClient
             st.wSecond = (short)dt.Second;
             try
             {
-                Configuration.SetSystemTime(ref st);
+                SetSystemTime(ref st);
             }
             catch
             {

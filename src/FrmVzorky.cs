@@ -149,10 +149,8 @@ namespace MilkLivePDAClient
 
         private void btnKeyb_Click_1(object sender, EventArgs e)
         {
-            OperatingSystem v = System.Environment.OSVersion;
-
             // On an NT-based OS there is no soft keyboard to switch.
-            if (v.ToString().Contains("NT"))
+            if (System.Environment.OSVersion.ToString().Contains("NT"))
                 return;
 
             conf.switchKeyb();
@@ -293,9 +291,9 @@ namespace MilkLivePDAClient
                     ll.Tag = i;
 
                     if (this.conf.obojky)
-                        ll.Text = i.obojek != -1 ? i.obojek.ToString().PadLeft(3, '0') : i.celeCislo + "";
+                        ll.Text = i.obojek != -1 ? i.obojek.ToString().PadLeft(3, '0') : i.celeCislo;
                     else
-                        ll.Text = i.celeCislo + "";
+                        ll.Text = i.celeCislo;
 
                     if (this.jizNactene[this.odber].Contains(i.celeCislo))
                     {
@@ -314,7 +312,6 @@ namespace MilkLivePDAClient
                     ll.Bounds = new Rectangle(item.Key * 74, x * 17, 73, 16);
                     ll.TextAlign = ContentAlignment.TopCenter;
                     ll.Font = queueFont;
-                    ll.TextAlign = ContentAlignment.TopCenter;
                     ll.Click += new EventHandler(llTmp_Click);
                     ll.Scale(conf.ratio);
                     this.pnlQueue.Controls.Add(ll);
@@ -337,7 +334,7 @@ namespace MilkLivePDAClient
 
         private void llTmp_Click(object sender, EventArgs e)
         {
-            vzorekInfo vi = (vzorekInfo)((LinkLabel)(sender)).Tag;
+            vzorekInfo vi = (vzorekInfo)((LinkLabel)sender).Tag;
 
             FrmZadani fz = new FrmZadani(conf, pc, vi, this.odber, this.nadoj, usedVzork, knownKufry);
             DialogResult dr = fz.ShowDialog();

@@ -37,7 +37,7 @@ namespace MilkLivePDAClient
             this.knownKufry = knownKufry;
             this.usedVzork = usedVzork;
             this.autoNadoj = autoNadoj;
-            conf.resizeFonts(this); this.conf = conf;
+            conf.resizeFonts(this);
             this.Refresh();
 
             lbCaption.Text = "Odběr " + odber + ". vzorku";

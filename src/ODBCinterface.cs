@@ -269,8 +269,7 @@ namespace MilkLivePDAClient
             {
                 oleDR = oleComm.ExecuteReader();
                 List<String[]> rows = new List<string[]>();
-                int FieldCount = 0;
-                FieldCount = oleDR.FieldCount;
+                int FieldCount = oleDR.FieldCount;
                 Object fieldValue = "";
                 String[] tmpRow;
 
@@ -374,8 +373,7 @@ namespace MilkLivePDAClient
                 oleComm.CommandText = command;
                 oleComm.Prepare();
                 // Any failure returns 0, indistinguishable from a statement that affected no rows.
-                int vys = (int)oleComm.ExecuteNonQuery();
-                return vys;
+                return oleComm.ExecuteNonQuery();
             }
             catch (Exception) //catch
             {
@@ -398,8 +396,7 @@ namespace MilkLivePDAClient
 
                 oleComm.CommandText = command;
                 oleComm.Prepare();
-                int vys = (int)oleComm.ExecuteNonQuery();
-                return vys;
+                return oleComm.ExecuteNonQuery();
             }
             catch //catch
             {
@@ -488,7 +485,7 @@ namespace MilkLivePDAClient
                     }
                     hData = hData.TrimEnd(',');
                     cmd.CommandText = "INSERT INTO " + tableName + " VALUES (" + hData + ")";
-                    return (int)cmd.ExecuteNonQuery();
+                    return cmd.ExecuteNonQuery();
                 }
             }
             catch (Exception)
@@ -509,8 +506,7 @@ namespace MilkLivePDAClient
             oleComm.CommandText = command;
             try
             { //try
-                int vys = (int)oleComm.ExecuteNonQuery();
-                return vys;
+                return oleComm.ExecuteNonQuery();
             }
             catch (Exception e)
             { //catch
