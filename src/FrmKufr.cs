@@ -31,7 +31,7 @@ namespace MilkLivePDAClient
         {
             // Enter closes the dialog with OK only when a case number was typed. Storno returns
             // Cancel through the designer setting.
-            if (tbCislo.Text != "" && e.KeyChar == 13)
+            if (tbCislo.Text != "" && e.KeyChar == '\r')
             {
                 cislo = tbCislo.Text;
                 this.DialogResult = DialogResult.OK;

@@ -27,7 +27,7 @@ namespace MilkLivePDAClient
         {
             // The dialog closes with OK only when Enter is pressed with exactly the configured
             // password. Storno returns Cancel through the designer setting.
-            if (tbCislo.Text == conf.heslo && e.KeyChar == 13)
+            if (tbCislo.Text == conf.heslo && e.KeyChar == '\r')
                 this.DialogResult = DialogResult.OK;
         }
 

@@ -207,7 +207,7 @@ namespace MilkLivePDAClient
 
         private void tbZadavani_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == '\r')
             {
                 e.Handled = true;
 
@@ -442,9 +442,9 @@ namespace MilkLivePDAClient
 
         private void FrmVzorky_KeyDown(object sender, KeyEventArgs e)
         {
-            // Tab (9) cycles the active queue 0→1→2→0. KeyPreview lets the form see it even though
+            // Tab cycles the active queue 0→1→2→0. KeyPreview lets the form see it even though
             // the text box accepts tabs.
-            if (e.KeyValue == 9)
+            if (e.KeyCode == Keys.Tab)
             {
                 this.currRada++;
                 this.currRada = this.currRada % 3;

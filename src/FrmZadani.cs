@@ -119,7 +119,7 @@ namespace MilkLivePDAClient
         private void tbVzorkovnice_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Only Enter is handled here. Other keys reach the text box as usual.
-            if (e.KeyChar != 13) return;
+            if (e.KeyChar != '\r') return;
             e.Handled = true;
             if (tbVzorkovnice.Text.Length != 6)
             {
@@ -195,7 +195,7 @@ namespace MilkLivePDAClient
         private void tbNadoj_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Enter saves only after the last parse succeeded, which the green background marks.
-            if (tbNadoj.BackColor == Color.LightGreen && e.KeyChar == 13)
+            if (tbNadoj.BackColor == Color.LightGreen && e.KeyChar == '\r')
                 saveData();
         }
         private void btnAno_Click(object sender, EventArgs e)

@@ -186,7 +186,7 @@ namespace MilkLivePDAClient
                     {
                         // Copies each entry in 2048-byte chunks until Read returns 0.
                         int size = 2048;
-                        byte[] data = new byte[2048];
+                        byte[] data = new byte[size];
                         while (true)
                         {
                             size = s.Read(data, 0, data.Length);
