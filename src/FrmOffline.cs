@@ -184,9 +184,6 @@ namespace MilkLivePDAClient
             }
 
 
-            ds = new string[0, 0];
-
-
             // Removes close marks for stables that no longer have samples, so the closed count
             // never includes a stable with nothing to send.
             pc.oiDoklady.updSQL("DELETE FROM UzavreneStaje WHERE RefChov not in (select distinct RefChov from Vzorky)");
@@ -196,7 +193,6 @@ namespace MilkLivePDAClient
 
             List<string> vse = new List<string>();          
             ds = pc.oiDoklady.execSQL("SELECT distinct RefChov from Vzorky ");
-            vse.Clear();
             for (int i = 0; i < ds.GetLength(0); i++) vse.Add(ds[i, 0]);
 
             llOdeslani.Text = uzavrene.Count.ToString();
