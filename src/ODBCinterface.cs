@@ -365,10 +365,7 @@ namespace MilkLivePDAClient
             }
             try
             { //try
-                // Empty positions in a comma list ("1,,2" or "x=,") outside quoted text and quoted
-                // 'NULL' are rewritten to SQL NULL.
-                command = Regex.Replace(command, "'[^']*'|(?<=[,=]),", m => m.Value == "," ? "NULL," : m.Value);
-                command = command.Replace("'NULL'", "NULL");
+                command = withNulls(command);
 
                 oleComm.CommandText = command;
                 oleComm.Prepare();
@@ -391,8 +388,7 @@ namespace MilkLivePDAClient
             // Unlike updSQL this does not try to reopen a closed connection first.
             try
             { //try
-                command = Regex.Replace(command, "'[^']*'|(?<=[,=]),", m => m.Value == "," ? "NULL," : m.Value);
-                command = command.Replace("'NULL'", "NULL");
+                command = withNulls(command);
 
                 oleComm.CommandText = command;
                 oleComm.Prepare();
@@ -402,6 +398,16 @@ namespace MilkLivePDAClient
             {
                 return 0;
             }
+        }
+
+        /// <summary>
+        /// Empty positions in a comma list ("1,,2" or "x=,") outside quoted text and quoted 'NULL'
+        /// are rewritten to SQL NULL.
+        /// </summary>
+        static String withNulls(String command)
+        {
+            command = Regex.Replace(command, "'[^']*'|(?<=[,=]),", m => m.Value == "," ? "NULL," : m.Value);
+            return command.Replace("'NULL'", "NULL");
         }
 
         /// <summary>
